@@ -176,12 +176,12 @@ namespace SEP {
       szRequest += "   <attachments>\n";
       byte [] aryBuffer = null;
       for (int nLoop=0;nLoop<oMail.NumAttachments;nLoop++) {
-        string szFilename = oMail.GetAttachmentFilename(nLoop);
+        string szAttachmentFilename = oMail.GetAttachmentFilename(nLoop);
         string szContentID = oMail.GetAttachmentContentID(nLoop);
         aryBuffer = oMail.GetAttachmentData(nLoop);
 
         szRequest += "    <attachment>\n";
-        szRequest += "     <filename>" + SEPXMLManager.XMLEscapeString(szFilename) + "</filename>\n";
+        szRequest += "     <filename>" + SEPXMLManager.XMLEscapeString(szAttachmentFilename) + "</filename>\n";
         szRequest += "     <cid>" + SEPXMLManager.XMLEscapeString(szContentID) + "</cid>\n";
         szRequest += "     <bin type=\"bin64\">" + SEPXMLManager.GetBufferAsBase64(aryBuffer) + "</bin>\n";
         szRequest += "    </attachment>\n";

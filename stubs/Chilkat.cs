@@ -56,8 +56,7 @@ namespace Chilkat
             _htmlBody = _message.HtmlBody;
             _attachments = _message.Attachments.OfType<MimePart>().ToList();
             _relatedItems = _message.BodyParts.OfType<MimePart>().Where(p => !p.IsAttachment && !(p is TextPart)).ToList();
-            TextPart oText = _message.BodyParts.OfType<TextPart>().FirstOrDefault();
-            Charset = oText != null && oText.ContentType.Charset != null ? oText.ContentType.Charset : "utf-8";
+            Charset = "utf-8";
             return true;
         }
 

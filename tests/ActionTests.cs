@@ -18,11 +18,12 @@ public class ActionTests
         + "Cc: Dave <dave@example.org>\r\nSubject: Figures\r\nMIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=\"b\"\r\n\r\n"
         + "--b\r\nContent-Type: text/plain\r\n\r\nHi Bob\r\n--b\r\nContent-Type: text/csv\r\nContent-Disposition: attachment; filename=\"f.csv\"\r\n\r\nq,1\r\n--b--\r\n";
 
-    static Stream Run(SEMWorkShareAction action, byte[] input, IActionPropertySet set, out Dictionary<string, string> streamProperties)
+    static Stream Run(Stream input, IActionPropertySet set, out Dictionary<string, string> streamProperties)
     {
+        SEMWorkShareAction action = new SEMWorkShareAction();
         action.OnUserOptionChanged += (s, e) => { };
         streamProperties = new Dictionary<string, string>();
-        return action.Execute(new MemoryStream(input), set, ref streamProperties);
+        return action.Execute(input, set, ref streamProperties);
     }
 
     static SEMWorkShareActionSet Set(bool execute)
@@ -116,7 +117,7 @@ public class ActionTests
     public void ExecuteSecuresTheEmail()
     {
         Dictionary<string, string> streamProperties;
-        Stream output = Run(new SEMWorkShareAction(), Encoding.Unicode.GetBytes(Sample), Set(true), out streamProperties);
+        Stream output = Run(new MemoryStream(Encoding.Unicode.GetBytes(Sample)), Set(true), out streamProperties);
         output.Seek(0, SeekOrigin.Begin);
         MimeMessage message = MimeMessage.Load(new MemoryStream(Encoding.UTF8.GetBytes(new StreamReader(output, Encoding.Unicode).ReadToEnd())));
 
@@ -134,14 +135,10 @@ public class ActionTests
     public void ExecutePassesTheEmailThroughWithoutExecute()
     {
         Dictionary<string, string> streamProperties;
-        byte[] input = Encoding.Unicode.GetBytes(Sample);
         foreach (IActionPropertySet set in new IActionPropertySet[] { Set(false), new ActionPropertySet() })
         {
-            MemoryStream stream = new MemoryStream(input);
-            streamProperties = null;
-            SEMWorkShareAction action = new SEMWorkShareAction();
-            action.OnUserOptionChanged += (s, e) => { };
-            Assert.Same(stream, action.Execute(stream, set, ref streamProperties));
+            MemoryStream stream = new MemoryStream(Encoding.Unicode.GetBytes(Sample));
+            Assert.Same(stream, Run(stream, set, out streamProperties));
         }
     }
 
@@ -152,7 +149,7 @@ public class ActionTests
         foreach (byte[] input in new[] { Encoding.Unicode.GetBytes(noRecipients), Encoding.UTF8.GetBytes(Sample) })
         {
             Dictionary<string, string> streamProperties;
-            Assert.Null(Run(new SEMWorkShareAction(), input, Set(true), out streamProperties));
+            Assert.Null(Run(new MemoryStream(input), Set(true), out streamProperties));
             Assert.Equal("True", streamProperties["ABORT"]);
         }
     }

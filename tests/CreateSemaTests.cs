@@ -19,11 +19,11 @@ public class CreateSemaTests
 
     const string Wrap = "<wrapmail><subject>Secured</subject><html>&lt;b&gt;see attachment&lt;/b&gt;</html></wrapmail>";
 
-    static Email Mail(string headers, string body = "Hi\r\nBob")
+    static Email Mail(string headers)
     {
         Mime mime = new Mime();
         Assert.True(mime.LoadMime(headers + "MIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=\"b\"\r\n\r\n--b\r\n"
-            + "Content-Type: text/plain\r\n\r\n" + body + "\r\n--b\r\nContent-Type: text/plain\r\nContent-Disposition: attachment; filename=\"a.txt\"\r\n\r\nabc\r\n--b--\r\n"));
+            + "Content-Type: text/plain\r\n\r\nHi\r\nBob\r\n--b\r\nContent-Type: text/plain\r\nContent-Disposition: attachment; filename=\"a.txt\"\r\n\r\nabc\r\n--b--\r\n"));
         Email mail = new Email();
         Assert.True(mail.SetFromMimeObject(mime));
         return mail;

@@ -110,7 +110,7 @@ namespace SEP
 
         public Stream Execute(Stream input, IActionPropertySet properties, ref Dictionary<string, string> streamProperties)
         {
-            _OnUserOptionChanged.GetType();
+            if (_OnUserOptionChanged != null) _OnUserOptionChanged.GetType();
 
             //Get options
             if (properties["EXECUTE"] == null)

@@ -148,10 +148,11 @@ namespace SEP {
 
       //Body
       string szBody;
-      // Plain text becomes HTML by line breaks. For example, "Hi\r\nBob" becomes "Hi\nBob" and
-      // then "Hi<br>Bob". Doing \r\n first keeps a stray \r from being left before each <br>.
+      // Plain text is escaped, then becomes HTML by line breaks. For example, "Hi\r\n<Bob>" becomes
+      // "Hi\n&lt;Bob&gt;" and then "Hi<br>&lt;Bob&gt;". Doing \r\n first keeps a stray \r from being
+      // left before each <br>.
       if (oMail.HasHtmlBody() == false) { //convert text to html body
-        szBody = oMail.Body;
+        szBody = SEPXMLManager.XMLEscapeString(oMail.Body);
         szBody = szBody.Replace("\r\n", "\n");
         szBody = szBody.Replace("\n", "<br>");
         oMail.SetHtmlBody("<html><body>" + szBody + "</body></html>");
@@ -245,6 +246,11 @@ namespace SEP {
 
       //now add the sema attachment
       XmlNode nodeSema = oResponse.DocumentElement.SelectSingleNode("create_sema_response/sema");
+      // A missing sema node fails with the same code as a missing bin node.
+      if (nodeSema == null) {
+        Shutdown();
+        return -99948;
+      }
       byte[] aryData = null;
 
       String szID = "";
@@ -469,6 +475,10 @@ namespace SEP {
     }
 
     void _oLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
+      // With no "Link URL" in the set there is nothing to open.
+      if (_oLink.Tag == null) {
+        return;
+      }
       String szUrl = _oLink.Tag.ToString();
       String szLower = szUrl;
       szLower = szLower.ToLower();
@@ -479,6 +489,10 @@ namespace SEP {
     }
 
     void _oBanner_Click(object sender, EventArgs e) {
+      // With no "Banner URL" in the set the banner is not a link (arrow cursor), so nothing opens.
+      if (_oBanner.Tag == null) {
+        return;
+      }
       String szUrl = _oBanner.Tag.ToString();
       String szLower = szUrl;
       szLower = szLower.ToLower();

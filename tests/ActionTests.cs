@@ -19,10 +19,8 @@ public class ActionTests
 
     static Stream Run(Stream input, IActionPropertySet set, out Dictionary<string, string> streamProperties)
     {
-        SEMWorkShareAction action = new SEMWorkShareAction();
-        action.OnUserOptionChanged += (s, e) => { };
         streamProperties = new Dictionary<string, string>();
-        return action.Execute(input, set, ref streamProperties);
+        return new SEMWorkShareAction().Execute(input, set, ref streamProperties);
     }
 
     static SEMWorkShareActionSet Set(bool execute)
@@ -81,12 +79,15 @@ public class ActionTests
         set["Link URL"].Value = "www.example.org/info";
         set["Banner URL"].Value = "HTTPS://example.org/banner";
         panel.ActionProperties = set;
+        ClientActionControl bare = new SEMWorkShareAction().ClientActionControl;
+        bare.ActionProperties = new ActionPropertySet();
         string cwd = Environment.CurrentDirectory;
         Environment.CurrentDirectory = dir;
         try
         {
             foreach (string handler in new[] { "_oLink_LinkClicked", "_oBanner_Click" })
-                typeof(SEMWorkShareActionUI).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { null, null });
+                foreach (ClientActionControl control in new[] { bare, panel })
+                    typeof(SEMWorkShareActionUI).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { null, null });
         }
         finally
         {

@@ -23,7 +23,7 @@ public class CreateSemaTests
     {
         Mime mime = new Mime();
         Assert.True(mime.LoadMime(headers + "MIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=\"b\"\r\n\r\n--b\r\n"
-            + "Content-Type: text/plain\r\n\r\nHi\r\nBob\r\n--b\r\nContent-Type: text/plain\r\nContent-Disposition: attachment; filename=\"a.txt\"\r\n\r\nabc\r\n--b--\r\n"));
+            + "Content-Type: text/plain\r\n\r\nHi\r\n<Bob> & co\r\n--b\r\nContent-Type: text/plain\r\nContent-Disposition: attachment; filename=\"a.txt\"\r\n\r\nabc\r\n--b--\r\n"));
         Email mail = new Email();
         Assert.True(mail.SetFromMimeObject(mime));
         return mail;
@@ -61,7 +61,7 @@ public class CreateSemaTests
         Assert.Equal("al@example.org", content.SelectSingleNode("sender/email").InnerText);
         Assert.Null(content.SelectSingleNode("recipients/cc"));
         Assert.Null(content.SelectSingleNode("recipients/bcc"));
-        Assert.Equal("<html><body>Hi<br>Bob</body></html>", Encoding.UTF8.GetString(Convert.FromBase64String(content.SelectSingleNode("mapi_properties/id_1013/value").InnerText)));
+        Assert.Equal("<html><body>Hi<br>&lt;Bob&gt; &amp; co</body></html>", Encoding.UTF8.GetString(Convert.FromBase64String(content.SelectSingleNode("mapi_properties/id_1013/value").InnerText)));
         Assert.Equal("a.txt", content.SelectSingleNode("attachments/attachment/filename").InnerText);
         Assert.Equal("YWJj", content.SelectSingleNode("attachments/attachment/bin").InnerText);
     }
@@ -78,6 +78,7 @@ public class CreateSemaTests
         foreach (var failure in new[] {
             Tuple.Create("<code>-99901</code>", -99901),
             Tuple.Create("<code>0</code><sema><id>1</id></sema>" + Wrap, -99948),
+            Tuple.Create("<code>0</code>" + Wrap, -99948),
             Tuple.Create("<sema><bin>AA==</bin></sema>" + Wrap, -99945),
             Tuple.Create("<code>0</code><sema><bin>AA==</bin></sema><wrapmail><html>x</html></wrapmail>", -99945) })
         {

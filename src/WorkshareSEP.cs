@@ -208,7 +208,7 @@ namespace SEP {
       // A null response counts as a failure and gets the same code as a sema with no binary.
       if (szResponse == null) {
         Shutdown();
-        return -99948;
+        return (int)ClientErrorCodes.SM_FAILED_NULL_VALUE_DETECTED;
       }
 
       //Convert response to DOMdoc!
@@ -218,11 +218,11 @@ namespace SEP {
       oResponse.LoadXml(szResponse);
       if (oResponse.DocumentElement == null) {
         Shutdown();
-        return -99968;
+        return (int)ClientErrorCodes.SM_FAILED_TO_PARSE_XML;
       }
 
       // This is the default failure code for a missing result code, wrap subject or wrap body.
-      nRetVal = -99945;
+      nRetVal = (int)ClientErrorCodes.SM_FAILED_INVALID_PROTOCOL;
       //Grab result code
       XmlNode nodeResultCode = oResponse.DocumentElement.SelectSingleNode("create_sema_response/code");
       if (nodeResultCode == null) {
@@ -249,7 +249,7 @@ namespace SEP {
       // A missing sema node fails with the same code as a missing bin node.
       if (nodeSema == null) {
         Shutdown();
-        return -99948;
+        return (int)ClientErrorCodes.SM_FAILED_NULL_VALUE_DETECTED;
       }
       byte[] aryData = null;
 
@@ -279,12 +279,12 @@ namespace SEP {
       // A missing bin node fails with the same code as a null response.
       if (aryData == null) {
         Shutdown();
-        return -99948;
+        return (int)ClientErrorCodes.SM_FAILED_NULL_VALUE_DETECTED;
       }
 
       if (oMail.AddDataAttachment(szFilename, aryData) == false) {
         Shutdown();
-        return -99878;
+        return (int)ClientErrorCodes.SM_FAILED_UNKNOWN;
       }
       aryData = null;
 

@@ -233,7 +233,7 @@ namespace SEP {
       // A negative code from the component is handed back to the caller unchanged.
       if (nSEMResult < 0) {
         Shutdown();
-        return int.Parse(nodeResultCode.InnerText);
+        return nSEMResult;
       }
 
       //save charset value in case we'll need it later
@@ -480,8 +480,7 @@ namespace SEP {
         return;
       }
       String szUrl = _oLink.Tag.ToString();
-      String szLower = szUrl;
-      szLower = szLower.ToLower();
+      String szLower = szUrl.ToLower();
       if (!szLower.StartsWith("http://") && !szLower.StartsWith("https://")) {
         szUrl = "http://" + szUrl;
       }
@@ -494,8 +493,7 @@ namespace SEP {
         return;
       }
       String szUrl = _oBanner.Tag.ToString();
-      String szLower = szUrl;
-      szLower = szLower.ToLower();
+      String szLower = szUrl.ToLower();
       // Same prefix rule as the link.
       if (!szLower.StartsWith("http://") && !szLower.StartsWith("https://")) {
         szUrl = "http://" + szUrl;

@@ -192,9 +192,9 @@ namespace SEP
                 oMime.UnlockComponent(szLicKeyForChilkat_mime);
 
                 // Get it as a string - better not be multi plcontent!!
-                string szMimeBytes = Encoding.Unicode.GetString(buffer);
+                string szMimeText = Encoding.Unicode.GetString(buffer);
                 // If the text does not parse as MIME, null is returned.
-                if (oMime.LoadMime(szMimeBytes) == true)
+                if (oMime.LoadMime(szMimeText) == true)
                 {
                     oEmail = new Chilkat.Email();
                     oEmail.UnlockComponent(szLicKeyForChilkat_email);
@@ -218,7 +218,7 @@ namespace SEP
         {
             bool bEnableBanner = false;
             bool bEnableSema = false;
-            string szActionBanner = "";
+            string szActionMessage = "";
             string szLinkText = "";
             string szBannerURL = "";
             string szLinkURL = "";
@@ -237,9 +237,9 @@ namespace SEP
                 {
                     szBannerURL = oPropSet["Banner URL"].Value.ToString();
                 }
-                if (szActionBanner == "")
+                if (szActionMessage == "")
                 {
-                    szActionBanner = oPropSet["Action Message"].Value.ToString();
+                    szActionMessage = oPropSet["Action Message"].Value.ToString();
                 }
                 if (szLinkText == "")
                 {
@@ -256,7 +256,7 @@ namespace SEP
             SEMWorkShareActionSet oMergedSet = new SEMWorkShareActionSet();
             oMergedSet["Banner"].Value = bEnableBanner;
             oMergedSet["Banner URL"].Value = szBannerURL;
-            oMergedSet["Action Message"].Value = szActionBanner;
+            oMergedSet["Action Message"].Value = szActionMessage;
             oMergedSet["Link Text"].Value = szLinkText;
             oMergedSet["Link URL"].Value = szLinkURL;
             oMergedSet["EXECUTE"].Value = bEnableSema;

@@ -28,26 +28,26 @@ namespace SEP
             // Dots separate the path steps, so "a.b" reads oParent["a"]["b"], the first child
             // element with each name. The method returns null as soon as one step is missing.
             string[] oNodeElem = szChildPath.Split(".".ToCharArray());
-            XmlNode cuNode = oParent;
-            bool bNegativeCheck = true;
+            XmlNode oCurNode = oParent;
+            bool bFound = true;
 
             foreach (string szCurEle in oNodeElem)
             {
                 //Node does not exist, set to null
-                cuNode = cuNode[szCurEle];
-                if (cuNode == null)
+                oCurNode = oCurNode[szCurEle];
+                if (oCurNode == null)
                 {
-                    bNegativeCheck = false;
+                    bFound = false;
                     break;
                 }
             }
 
             //Didnt Find it
-            if (bNegativeCheck == false)
+            if (bFound == false)
                 return null;
 
             //Found Node
-            return cuNode;
+            return oCurNode;
         }
 
         public static void SetValueToNode(XmlNode oParent, object oValue)

@@ -315,20 +315,20 @@ namespace SEP {
       // With no images element, no inline parts are added.
       XmlNodeList listImages = (nodeImagesRoot != null) ? nodeImagesRoot.ChildNodes : null;
       if (listImages != null) {
-        foreach (XmlNode nodeImages in listImages) {
+        foreach (XmlNode nodeImage in listImages) {
           aryData = null;
           string szImageFilename = "unknown.dat";
 
-          XmlNode nodeImageFilename = nodeImages.SelectSingleNode("name");
+          XmlNode nodeImageFilename = nodeImage.SelectSingleNode("name");
           if (nodeImageFilename != null) {
             szImageFilename = nodeImageFilename.InnerText;
           }
           string szImageCid = "";
-          XmlNode nodeImageCid = nodeImages.SelectSingleNode("cid");
+          XmlNode nodeImageCid = nodeImage.SelectSingleNode("cid");
           if (nodeImageCid != null) {
             szImageCid = nodeImageCid.InnerText;
           }
-          XmlNode nodeImageBinary = nodeImages.SelectSingleNode("bin");
+          XmlNode nodeImageBinary = nodeImage.SelectSingleNode("bin");
           if (nodeImageBinary != null) {
             aryData = Convert.FromBase64String(nodeImageBinary.InnerText);
           }
